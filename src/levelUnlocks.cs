@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class levelUnlocks : MonoBehaviour 
+{
+	public string orginalName;
+	public string changedName;
+	public string targetLevelName = string.Empty;
+	public int unlockValue = 23;
+	public Texture changeTexture;
+	private Texture originaLTexture;
+	public string[] array;
+	public iTweenEvent eventScript;
+	private float height = Random.Range (0,10)*30;
+	void Start () 
+	{
+		orginalName = gameObject.name;
+		changedName = "locked";
+		originaLTexture = renderer.material.mainTexture;
+		renderer.material.mainTexture = changeTexture;
+		gameObject.name = changedName;
+		string targetScreenName = PlayerPrefs.GetString(targetLevelName);
+		if (targetScreenName != null)
+		{
+			array = targetScreenName.Split('\n');
+			Debug.Log ("lenght us "+array.Length+"name is "+gameObject.name);
+			if (array.Length > unlockValue)
+				
+			{
+				gameObject.name = orginalName;
+				renderer.material.mainTexture = originaLTexture;
+			}
+		}
+		height = 2;
+	}
+
+	void OnGUIs()
+	{
+		GUI.Label (new Rect(0,height,400,40),array.Length+"name is "+orginalName);
+	}
+
+
+
+}
