@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// Holds the latest debug message that the scripts stream.
+public class DebugStreamer {
+	public static string message;
+}

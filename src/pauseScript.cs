@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class pauseScript : MonoBehaviour {
+	public static bool yes = true;
+}
