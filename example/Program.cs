@@ -10,6 +10,7 @@ public static class Game {
 		Host.Reset();
 		Host.AddScene("MainMenu", Scenes.MainMenu);
 		Host.AddScene("levelSelection", Scenes.LevelSelection);
+		Host.AddScene("database", Scenes.Database);
 		Application.LoadLevel("MainMenu");
 		Frames(2);
 	}

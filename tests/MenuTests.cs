@@ -50,12 +50,12 @@ public class MenuTests {
 
 	[Fact]
 	public void LevelSelectionLoadsTheChosenLevelsMatches() {
-		Play.Start(@"pref 1 18,4,95\n24,5,120\n30,6,140\n", toLevels, "wait 0.5", "click 640 360", "wait 0.6");
-		Assert.Equal(2, PlayerPrefs.GetInt("NewselectedLevelID"));
-		Assert.True(Play.Printed("Level 'database'"));
-		Play.Run("click 160 120");
+		Play.Start(@"pref 1 12,3,70\n18,4,85\n24,5,110\n", toLevels, "wait 0.5", "click 160 120");
 		Assert.True(Play.Printed("OpenURL https://play.google.com/store/apps/details?id=com.norverel.stumpit"));
-		Play.Run("click 147 6", "wait 0.1");
+		Play.Run("click 640 360", "wait 0.6");
+		Assert.Equal(2, PlayerPrefs.GetInt("NewselectedLevelID"));
+		Assert.True(Play.Printed("Loaded scene database"));
+		Play.Run("click 147 6", "wait 0.5", "click 147 6", "wait 0.1");
 		Assert.Contains("gui button StartButton", Play.Show());
 		Play.Run(toLevels, "wait 0.5", "click 663 8");
 		Assert.True(Host.quit);
@@ -79,6 +79,6 @@ public class MenuTests {
 		Assert.DoesNotContain("object level9", Play.Show());
 		Play.Run("click 400 120", "wait 0.6");
 		Assert.True(Play.Printed("OpenURL https://play.google.com/store/apps/details?id=com.norverel.stumpit"));
-		Assert.False(Play.Printed("Level 'database'"));
+		Assert.False(Play.Printed("Loaded scene database"));
 	}
 }
