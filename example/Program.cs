@@ -11,6 +11,7 @@ public static class Game {
 		Host.AddScene("MainMenu", Scenes.MainMenu);
 		Host.AddScene("levelSelection", Scenes.LevelSelection);
 		Host.AddScene("database", Scenes.Database);
+		Host.AddScene("Stadium_01_Low3-stumpit", Scenes.Stadium);
 		Application.LoadLevel("MainMenu");
 		Frames(2);
 	}

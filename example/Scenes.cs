@@ -7,6 +7,8 @@ using UnityEngine;
 
 static class Scenes {
 	const string fullAppPage = "https://play.google.com/store/apps/details?id=com.norverel.stumpit";
+	// in the order of the flags and gloves textures the scripts index
+	static readonly string[] countries = { "Australia", "England", "India", "New Zealand", "Pakistan", "South Africa", "Sri Lanka", "West indies" };
 
 	static Texture Tex(string name) {
 		return new Texture { name = name };
@@ -33,6 +35,15 @@ static class Scenes {
 
 	static TextMesh Label(string name, float x, float y, GameObject parent) {
 		return Make(name, x, y, 0, parent).AddComponent<TextMesh>();
+	}
+
+	static T Add<T>(string name) where T : Component {
+		return new GameObject(name).AddComponent<T>();
+	}
+
+	// A GUITexture at a viewport point (0..1).
+	static GUITexture Picture(string name, float x, float y) {
+		return Make(name, x, y, 0).AddComponent<GUITexture>();
 	}
 
 	static Camera MainCamera(float x, float y) {
@@ -120,7 +131,129 @@ static class Scenes {
 		match.ballsText = Label("balls", 0, 2.9f, slot);
 		match.wicketsText = Label("wickets", 0, 2.5f, slot);
 		match.RunsText = Label("runs", 0, 2.1f, slot);
-		match.flags = new[] { "Australia", "England", "India", "New Zealand", "Pakistan", "South Africa", "Sri Lanka", "West indies" }.Select(n => new Material { name = n }).ToArray();
+		match.flags = countries.Select(n => new Material { name = n }).ToArray();
 		return Host.Prefab(slot);
+	}
+
+	// The match: the ball flies from the bowler's hand (z 12) past the batsman's trigger to the keeper's gloves (z -1.5);
+	// the keeper throws it at the middle stump (z 2.5). The main camera looks along +z.
+	public static void Stadium() {
+		Camera cam = MainCamera(0, 1.5f);
+		cam.gameObject.AddComponent<Animation>();
+
+		GameObject ball = Box("ball", 0.42f, 2.042f, 12, 0.2f, 0.2f, 0.2f);
+		ball.tag = "ball";
+		ball.AddComponent<Rigidbody>();
+		Animation paths = ball.AddComponent<Animation>();
+		for(int i = 1; i <= 6; i++) {
+			paths["Ball_Left" + i].length = paths["Ball_Right" + i].length = 0.4f;
+			paths["Ball_Left" + i].endPosition = new Vector3(0.32f, 2.042f, -1.5f);
+			paths["Ball_Right" + i].endPosition = new Vector3(0.52f, 2.042f, -1.5f);
+		}
+		BallScript ballScript = ball.AddComponent<BallScript>();
+
+		GameObject trigger = Box("ballTrigger", 0.42f, 2.042f, 4, 0.6f, 0.6f, 0.6f);
+		trigger.collider.isTrigger = true;
+		ballTrigger triggerScript = trigger.AddComponent<ballTrigger>();
+		GameObject bat = Box("bat", -0.6f, 1.5f, 4.5f, 0.3f, 1, 0.3f);
+		bat.collider.isTrigger = true;
+
+		GameObject gloves = Box("gloves", 0.42f, 2.042f, -1.5f, 1, 0.6f, 0.6f);
+		gloves.AddComponent<Animation>();
+		Material glovesMaterial = gloves.AddComponent<MeshRenderer>().material = new Material { name = "gloves" };
+		Gloves keeper = gloves.AddComponent<Gloves>();
+		keeper.rightGlove = Make("rightGlove", 0.42f, 2.042f, -1.5f, gloves).transform;
+		keeper.timeUpMat = new Material { name = "timeUp" };
+		keeper.displayBar = Make("timeBar", 0, 4, 0).transform;
+		keeper.moveTowards = new Vector3(0.42f, 1, 2.5f);
+		keeper.limits = new Vector4(-1, 2, 1, 3);
+		keeper.triggerScript = triggerScript;
+		glovesChangeTexture kit = gloves.AddComponent<glovesChangeTexture>();
+		kit.mat = glovesMaterial;
+		kit.texs = countries.Select(n => Tex("gloves " + n)).ToArray();
+
+		GameObject[] stumps = new GameObject[3], places = new GameObject[3];
+		for(int i = 0; i < 3; i++) {
+			stumps[i] = Box("stump" + (i + 1), 0.22f + 0.2f * i, 1, 2.5f, 0.1f, 1, 0.1f);
+			places[i] = Make("stumpPlace" + (i + 1), 0, 0, 0);
+		}
+
+		GameObject batsman = Make("batsman", -0.6f, 1.2f, 4.6f);
+		batsman.AddComponent<Animation>();
+		SkinnedMeshRenderer batsmanKit = batsman.AddComponent<SkinnedMeshRenderer>();
+		player striker = batsman.AddComponent<player>();
+		striker.pauseButton = Picture("pause", 1, 1);
+		striker.returnButton = Picture("return", 1, 1);
+		striker.pausePrefab = Host.Prefab(new GameObject("pauseMenu"));
+		striker.pausePrefab.AddComponent<pauseScript>().resumeButton = Tex("resume");
+		striker.ballScript = ballScript;
+
+		GameObject bowlerObject = Make("bowler", 0.42f, 0.5f, 13);
+		bowlerObject.AddComponent<Animation>();
+		SkinnedMeshRenderer bowlerKit = bowlerObject.AddComponent<SkinnedMeshRenderer>();
+		bowlerObject.AddComponent<whatIsrandom>();
+		bowler bowling = bowlerObject.AddComponent<bowler>();
+		bowling.ballCollider = ball.collider;
+		bowling.ballScript = ballScript;
+
+		battingPower batting = Add<battingPower>("batting");
+		batting.ballObject = ball;
+		batting.ballpowertext = Add<GUIText>("ballPower");
+		batting.uicam = cam;
+		batting.ballAnimation = paths;
+		batting.ballTrigger = trigger.transform;
+		batting.bs = ballScript;
+		batting.leftVector = Enumerable.Range(0, 7).Select(i => new Vector3(0.42f, 2.042f, 3 + 0.3f * i)).ToArray();
+		batting.rightVector = Enumerable.Range(0, 7).Select(i => new Vector3(0.42f, 2.042f, 3.15f + 0.3f * i)).ToArray();
+		batting.trailRender = ball.AddComponent<TrailRenderer>();
+		batting.typeIndication = new[] { "spin", "medium", "fast" }.Select(n => {
+			GUIText type = Add<GUIText>(n);
+			type.text = n + " ball";
+			return Host.Prefab(type.gameObject);
+		}).ToArray();
+		batting.batColider = bat.collider;
+		bowling.ballthrow = batting;
+
+		gameController game = Add<gameController>("gameController");
+		game.gameObject.AddComponent<AudioSource>();
+		game.battingCountry = Label("battingCountry", -3, 4, null);
+		game.battingScore = Label("battingScore", -2, 4, null);
+		game.battingWicketsInHand = Label("battingWicketsInHand", -1, 4, null);
+		game.bowlingCountry = Label("bowlingCountry", 1, 4, null);
+		game.bowlingScore = Label("bowlingScore", 2, 4, null);
+		game.bowlingWickets = Label("bowlingWickets", 3, 4, null);
+		game.textDisplay = Enumerable.Range(1, 7).Select(i => Label("over" + i, -3.5f + i, -1, null)).ToArray();
+		game.displayRunsContainer = game.textDisplay.Select(t => t.gameObject).ToArray();
+		game.ballScript = ballScript;
+		ballScript.gameController = game;
+		game.wicketsContainer = stumps;
+		game.wicketsStoredData = places;
+		game.winOrLossTextures = new[] { Picture("win", 0, 0), Picture("loss", 0, 0) };
+		game.debugText = Add<GUIText>("debugText");
+		game.skinRender = batsmanKit;
+		game.bowlerskinRender = bowlerKit;
+		game.winSound = Add<AudioSource>("winSound");
+		game.lostSound = Add<AudioSource>("lostSound");
+		game.facebookImage = Tex("facebook");
+		game.twitterImage = Tex("twitter");
+		game.Image0 = Tex("back");
+		game.Image1 = Tex("exit");
+		game.Image2 = Tex("bar");
+		GUITexture posted = Picture("posted", 0.5f, 0.5f);
+		posted.pixelInset = new Rect(-100, -40, 200, 80);
+		game.posted = Host.Prefab(posted.gameObject);
+		game.cameraUI = Make("uiCamera", 0, 0, -10).transform;
+		game.pauseImage = striker.pauseButton;
+		game.camAnimation = cam.animation;
+
+		GameObject stadium = Make("stadium", 0, 0, 20);
+		stadium.AddComponent<MeshRenderer>().material = new Material { name = "stadium" };
+		changeStadiumTextures looks = stadium.AddComponent<changeStadiumTextures>();
+		looks.stadiumTextures = new[] { Tex("stadium day"), Tex("stadium night") };
+		looks.grass = new[] { Tex("grass 1"), Tex("grass 2"), Tex("grass 3") };
+		looks.grass2 = new[] { Tex("pitch 1"), Tex("pitch 2"), Tex("pitch 3") };
+		looks.mat = new Material { name = "grass" };
+		looks.mat2 = new Material { name = "pitch" };
+		Add<stumpItTotalController>("stumpItTotalController");
 	}
 }
