@@ -70,9 +70,9 @@ public static class Game {
 			break;
 		case "waitfor":
 			string text = line.Trim().Substring(8);
-			int seen = Host.log.Count;
 			bool found = false;
 			for(int i = 0; i < 60 / Host.frameTime && !found && !Host.quit; i++) {
+				int seen = Host.log.Count;
 				Frames(1);
 				found = Host.log.Skip(seen).Any(l => l.Contains(text));
 			}

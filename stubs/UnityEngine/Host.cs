@@ -238,7 +238,12 @@ namespace UnityEngine {
 			for(int i = 0; i < colliders.Count; i++) {
 				for(int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders[i], b = colliders[j];
-					if(!Overlap(a, b) || !now.Add(Tuple.Create(a, b)) || touching.Contains(Tuple.Create(a, b))) {
+					if(!Overlap(a, b)) {
+						continue;
+					}
+					Tuple<Collider, Collider> pair = Tuple.Create(a, b);
+					now.Add(pair);
+					if(touching.Contains(pair)) {
 						continue;
 					}
 					if(a.isTrigger || b.isTrigger) {
@@ -325,8 +330,9 @@ namespace UnityEngine {
 
 		static void Parts(GameObject o, StringBuilder s) {
 			foreach(Transform child in o.transform.children.Where(c => c.gameObject.activeInHierarchy)) {
-				if(Look(child.gameObject) != "") {
-					s.AppendLine("  " + child.name + ":" + Look(child.gameObject));
+				string look = Look(child.gameObject);
+				if(look != "") {
+					s.AppendLine("  " + child.name + ":" + look);
 				}
 				Parts(child.gameObject, s);
 			}
