@@ -109,7 +109,7 @@ static class Scenes {
 		cam.gameObject.AddComponent<AudioSource>();
 		DataScorllobjectCreator list = cam.gameObject.AddComponent<DataScorllobjectCreator>();
 		list.databaseAsset = Enumerable.Range(1, 9).Select(i => new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Levels", "level" + i + ".txt")))).ToArray();
-		list.objectContainer = new GameObject[4];
+		list.objectContainer = new GameObject[3];
 		list.scrollObject = Slot();
 		list.Image0 = Tex("back");
 		list.Image1 = Tex("exit");

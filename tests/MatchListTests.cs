@@ -22,6 +22,7 @@ public class MatchListTests {
 		Assert.Contains("object India,Australia,12,2,45 at 400 101\n  card: card\n  wonMark: won\n  flagLeft: India\n  flagRight: Australia\n"
 			+ "  balls: \"12  balls\"\n  wickets: \"2 wickets\"\n  runs: \"45  Runs\"", list);
 		Assert.Equal(1, list.Split("wonMark").Length - 1);
+		Assert.False(Play.Printed("Exception"));
 	}
 
 	[Fact]
