@@ -159,6 +159,7 @@ static class Scenes {
 		bat.collider.isTrigger = true;
 
 		GameObject gloves = Box("gloves", 0.42f, 2.042f, -1.5f, 1, 0.6f, 0.6f);
+		gloves.transform.rotation = new Quaternion(0, 1, 0, 0); // half a turn about the vertical, facing the bowler's end
 		gloves.AddComponent<Animation>();
 		Material glovesMaterial = gloves.AddComponent<MeshRenderer>().material = new Material { name = "gloves" };
 		Gloves keeper = gloves.AddComponent<Gloves>();

@@ -51,6 +51,22 @@ public class MatchTests {
 		Assert.Equal("", PlayerPrefs.GetString("0"));
 	}
 
+	// the gloves' screen point, from "object gloves at X Y ..."
+	static string[] GlovesAt() {
+		return Play.Show().Split("object gloves at ")[1].Split(' ');
+	}
+
+	[Fact]
+	public void DraggingTheGlovesBeforeTheBallMovesThemWithTheFinger() {
+		ToMatch();
+		Play.Run("drag 434 283 534 283");
+		string[] at = GlovesAt();
+		Assert.True(int.Parse(at[0]) > 434);
+		Assert.Equal("283", at[1]);
+		Play.Run("drag " + at[0] + " 283 " + at[0] + " 313");
+		Assert.True(int.Parse(GlovesAt()[1]) > 283);
+	}
+
 	[Fact]
 	public void PauseHoldsTheMatchUntilResumed() {
 		ToMatch();

@@ -140,8 +140,9 @@ namespace UnityEngine {
 			}
 		}
 
+		// In the object's own space, turned by its rotation.
 		public void Translate(float x, float y, float z) {
-			position += new Vector3(x, y, z);
+			position += rotation * new Vector3(x, y, z);
 		}
 
 		public void LookAt(Vector3 worldPosition) {

@@ -93,6 +93,16 @@ namespace UnityEngine {
 			this.z = z;
 			this.w = w;
 		}
+
+		// The vector turned by this rotation: v + 2w(u x v) + 2u x (u x v), u the rotation's axis part.
+		public static Vector3 operator *(Quaternion q, Vector3 v) {
+			Vector3 u = new Vector3(q.x, q.y, q.z), t = Cross(u, v) * 2;
+			return v + t * q.w + Cross(u, t);
+		}
+
+		static Vector3 Cross(Vector3 a, Vector3 b) {
+			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
+		}
 	}
 
 	public struct Ray {
