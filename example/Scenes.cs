@@ -225,6 +225,8 @@ static class Scenes {
 		game.bowlingWickets = Label("bowlingWickets", 3, 4, null);
 		game.textDisplay = Enumerable.Range(1, 7).Select(i => Label("over" + i, -3.5f + i, -1, null)).ToArray();
 		game.displayRunsContainer = game.textDisplay.Select(t => t.gameObject).ToArray();
+		game.rewriteTextDisplay = Enumerable.Range(1, 7).Select(i => Label("rewrite" + i, -3.5f + i, -2, null)).ToArray();
+		game.powerBar = Make("powerBar", 0, 4.5f, 0).transform;
 		game.ballScript = ballScript;
 		ballScript.gameController = game;
 		game.wicketsContainer = stumps;

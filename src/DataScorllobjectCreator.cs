@@ -140,6 +140,8 @@ public class DataScorllobjectCreator : MonoBehaviour
 		
 		storedData =PlayerPrefs.GetString (""+PlayerPrefs.GetInt ("NewselectedLevelID"));
 		foreach (GameObject item in objectContainer) {
+			if (item == null)
+				continue;
 			 string[] storedWord =item.name.Split (","[0]);
 			if (storedData.Contains ( storedWord [2] + "," + storedWord [3] + "," + storedWord [4])) {
 				databaseScrollableObject ds2o = item.GetComponent<databaseScrollableObject> ();
@@ -350,6 +352,8 @@ public class DataScorllobjectCreator : MonoBehaviour
 			
 			Debug.Log("hitted name is "+hit.collider.gameObject.name);
 		}
+		if (hit.collider == null)
+			return;
 		 if(hit.collider.tag =="Player")
 		{
 			

@@ -132,7 +132,7 @@ public class gameController : MonoBehaviour
 
 
 		//value initizaltion
-		string selectedMatch = PlayerPrefs.GetString(",4-Mar-11,World cup 2011,West Indies,Bangladesh,69,3,0,1,0,1,0,1,,12.2,WI,BAN");
+		string selectedMatch = PlayerPrefs.GetString("selectedMatch2", ",4-Mar-11,World cup 2011,West Indies,Bangladesh,69,3,0,1,0,1,0,1,,12.2,WI,BAN");
 		Debug.Log (" selected match is "+selectedMatch );
 		divide = selectedMatch.Split(',');
 

@@ -46,7 +46,7 @@ public class levelSelection : MonoBehaviour
 
 	void Update()
 	{
-		if (Input.GetKey(KeyCode.Mouse0))
+		if (Input.GetKeyDown(KeyCode.Mouse0))
 		{
 			pcClick();
 		}

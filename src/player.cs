@@ -130,7 +130,7 @@ public class player : MonoBehaviour {
 				if(battingPower.isHitTypeBall)
 					selectedStrike = "r2";
 			isState = true;
-			isLeft = true;
+			isRight = true;
 			trueCounter = 0;
 		}
               

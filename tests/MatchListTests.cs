@@ -9,7 +9,8 @@ public class MatchListTests {
 	[Fact]
 	public void TappingAMatchStoresItAndLoadsTheStadium() {
 		ToLevelOne("");
-		Play.Run("tap 400 250", "wait 0.5");
+		Play.Run("tap 600 300", "tap 400 250", "wait 0.5");
+		Assert.False(Play.Printed("Exception"));
 		Assert.Equal("England,Pakistan,18,3,60", PlayerPrefs.GetString("stumpitString"));
 		Assert.True(Play.Printed("Stadium_01_Low3-stumpit"));
 	}

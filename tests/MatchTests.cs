@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -5,8 +6,8 @@ public class MatchTests {
 	const string catchBall = "waitfor crick ball enters to collision area", throwBall = "drag 434 283 234 283";
 
 	// India,Australia,12,2,45 of level 1: two wickets to take in twelve balls
-	static void ToMatch() {
-		Play.Start("click 437 296", "wait 0.5", "click 160 360", "wait 1", "tap 400 400", "wait 1");
+	static void ToMatch(string pref = "") {
+		Play.Start(pref, "click 437 296", "wait 0.5", "click 160 360", "wait 1", "tap 400 400", "wait 1");
 	}
 
 	static void Win() {
@@ -65,6 +66,24 @@ public class MatchTests {
 		Assert.Equal("283", at[1]);
 		Play.Run("drag " + at[0] + " 283 " + at[0] + " 313");
 		Assert.True(int.Parse(GlovesAt()[1]) > 283);
+	}
+
+	[Fact]
+	public void TheBatsmanPlaysARightBallWithTheRightStrikesSpeed() {
+		ToMatch();
+		Play.Run("waitfor selected strike is rr");
+		string strike = Host.log.Last(line => line.Contains("selected strike is rr")).Split(' ').Last();
+		player batsman = (player)Object.FindObjectOfType(typeof(player));
+		Assert.Equal(0.49f, batsman.animation[strike].speed);
+	}
+
+	[Fact]
+	public void RewriteModeShowsTheOverToRewriteAndEndsWhereABallDiffers() {
+		ToMatch("pref mode rewrite");
+		Assert.Contains("text rewrite1: 0\ntext rewrite2: 1\ntext rewrite3: 0\ntext rewrite4: 1\ntext rewrite5: 0\ntext rewrite6: 1\n", Play.Show());
+		Play.Run(catchBall, catchBall, "wait 3");
+		Assert.Contains("object India,Australia,12,2,45 at 400 400", Play.Show());
+		Assert.False(Play.Printed("Exception"));
 	}
 
 	[Fact]

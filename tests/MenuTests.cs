@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -52,6 +53,8 @@ public class MenuTests {
 	public void LevelSelectionLoadsTheChosenLevelsMatches() {
 		Play.Start(@"pref 1 12,3,70\n18,4,85\n24,5,110\n", toLevels, "wait 0.5", "click 160 120");
 		Assert.True(Play.Printed("OpenURL https://play.google.com/store/apps/details?id=com.norverel.stumpit"));
+		Play.Run("drag 160 120 164 120");
+		Assert.Equal(2, Host.log.Count(line => line.StartsWith("OpenURL")));
 		Play.Run("click 640 360", "wait 0.6");
 		Assert.Equal(2, PlayerPrefs.GetInt("NewselectedLevelID"));
 		Assert.True(Play.Printed("Loaded scene database"));

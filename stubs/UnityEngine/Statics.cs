@@ -62,8 +62,12 @@ namespace UnityEngine {
 		}
 
 		public static string GetString(string key) {
+			return GetString(key, "");
+		}
+
+		public static string GetString(string key, string defaultValue) {
 			object value;
-			return values.TryGetValue(key, out value) && value is string ? (string)value : "";
+			return values.TryGetValue(key, out value) && value is string ? (string)value : defaultValue;
 		}
 
 		public static void SetString(string key, string value) {
