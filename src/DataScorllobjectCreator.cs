@@ -96,7 +96,6 @@ public class DataScorllobjectCreator : MonoBehaviour
 		
 		for (int i =0; i<= (database.Length -1 ); i++) {
 			
-			Vector3 newSlotPosition = Vector3.zero ;
 			GameObject go =Instantiate (scrollObject) as GameObject;
 		
 			
@@ -278,17 +277,16 @@ public class DataScorllobjectCreator : MonoBehaviour
 			
 			string[] words = database [item].Split ( ',');
 			Debug.Log("line is "+ words[0]);
-			int slotValue = item ;
-			GUI.DrawTexture(new Rect(0,slotValue*nextSlotY[0],Screen.width -Screen.width/ buttonsWidthAndHeight[0],Screen.width- Screen.width/ buttonsWidthAndHeight[1] ),blackBackSide);
+			GUI.DrawTexture(new Rect(0,item*nextSlotY[0],Screen.width -Screen.width/ buttonsWidthAndHeight[0],Screen.width- Screen.width/ buttonsWidthAndHeight[1] ),blackBackSide);
 			
-			GUI.DrawTexture(new Rect(0,slotValue*nextSlotY[1]+Screen.width/flagWidthAndHeight[2], Screen.width - Screen.width/flagWidthAndHeight[0],  Screen.width - Screen.width/flagWidthAndHeight[1]),flags[getCountryId(words [0])]);
+			GUI.DrawTexture(new Rect(0,item*nextSlotY[1]+Screen.width/flagWidthAndHeight[2], Screen.width - Screen.width/flagWidthAndHeight[0],  Screen.width - Screen.width/flagWidthAndHeight[1]),flags[getCountryId(words [0])]);
 			
-			GUI.DrawTexture(new Rect( Screen.width/ nextflag,slotValue*nextSlotY[1]+Screen.width/flagWidthAndHeight[2], Screen.width - Screen.width/flagWidthAndHeight[0],  Screen.width - Screen.width/flagWidthAndHeight[1]),flags[getCountryId(words [1])]);
+			GUI.DrawTexture(new Rect( Screen.width/ nextflag,item*nextSlotY[1]+Screen.width/flagWidthAndHeight[2], Screen.width - Screen.width/flagWidthAndHeight[0],  Screen.width - Screen.width/flagWidthAndHeight[1]),flags[getCountryId(words [1])]);
 	
-			GUI.Label(new Rect((Screen.width /threeTexts[0] ),slotValue * nextSlotY[2]+Screen.width / threeTexts[1], 200, 80),"123 Runs");
+			GUI.Label(new Rect((Screen.width /threeTexts[0] ),item * nextSlotY[2]+Screen.width / threeTexts[1], 200, 80),"123 Runs");
 			
-			GUI.Label(new Rect((Screen.width /threeTexts[0] ),slotValue * nextSlotY[3]+Screen.width / threeTexts[2] , 200, 80),"10 WicketsLeft");
-			GUI.Label(new Rect((Screen.width/ threeTexts[0] ),slotValue * nextSlotY[4]+Screen.width / threeTexts[3], 200, 80),"34 ballsLeft");
+			GUI.Label(new Rect((Screen.width /threeTexts[0] ),item * nextSlotY[3]+Screen.width / threeTexts[2] , 200, 80),"10 WicketsLeft");
+			GUI.Label(new Rect((Screen.width/ threeTexts[0] ),item * nextSlotY[4]+Screen.width / threeTexts[3], 200, 80),"34 ballsLeft");
 			
 		}
 		GUI.EndScrollView();

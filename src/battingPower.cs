@@ -38,7 +38,7 @@ public class battingPower:MonoBehaviour {
         balltype = 1;
         ballPathName = string.Empty;
         isHitTypeBall = false;
-        stumpItString = PlayerPrefs.GetString("stumpitString").Split(new char[] {','});
+        stumpItString = PlayerPrefs.GetString("stumpitString").Split(',');
         manyTimes = Mathf.RoundToInt(int.Parse(stumpItString[2])/6);
         manyTimes *= 2;
         setPower = false;
@@ -53,7 +53,7 @@ public class battingPower:MonoBehaviour {
 
         if(!setPower) {
             delayCount = 0;
-            powerRate += -(this.speed)*Time.timeScale;
+            powerRate -= this.speed*Time.timeScale;
             if(powerRate < 0.04f) {
 
                 powerRate = 0.913f;
@@ -173,14 +173,14 @@ public class battingPower:MonoBehaviour {
                 ballTrigger.position = new Vector3(0.42f , 2.042f , -0.1814975f);
             }
         }
-        ballPathName = ballPathName + string.Empty+balltype;
+        ballPathName = ballPathName + balltype;
         ballpowertext.text = "ball power is "+balltype+"ball path is "+ballPathName;
         Debug.Log("ball power is "+balltype+"ball path is "+ballPathName);
         DebugStreamer.message = "BALL PATH NAME AND POWER  "+ballPathName;
         BallScript.ballState = 1;
         player.isAuto = false;
         player.isState = false;
-        BallScript s = (BallScript)ballAnimation.GetComponent(typeof(BallScript));
+        BallScript s = ballAnimation.GetComponent<BallScript>();
         s.resetPosition();
         s.gameObject.collider.isTrigger = false;
         if(!ballAnimation.isPlaying) {

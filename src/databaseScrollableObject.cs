@@ -34,7 +34,6 @@ public class databaseScrollableObject : MonoBehaviour {
 		 meshRender2.enabled =isCompletedLevel;
 		
 		string [] words =gameObject.name.Split (","[0]);
-		int oneFlag =0;
 		
 		changeFlag(words [0],flagLeft);
 		

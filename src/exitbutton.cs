@@ -147,14 +147,14 @@ AdvertisementHandler.HideAds();
             mainM();
         }
         else if(displayHowToPlay) {
-            GUI.DrawTexture(new Rect(0,0,(float)Screen.width,(float)Screen.height) , helpTextImage);
+            GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height) , helpTextImage);
             if(GUI.Button(new Rect(0 , Screen.height-(Screen.height/bars[0].y) , (Screen.width/bars[0].z)-0.1f , Screen.height/bars[0].w) , backt , GUIStyle.none)) {
                 mainMenu = true;
                 displayHowToPlay = false;
             }
         }
         else if(boolCredits) {
-            GUI.DrawTexture(new Rect(0,0,(float)Screen.width,(float)Screen.height) , creditsImage);
+            GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height) , creditsImage);
             if(GUI.Button(new Rect(0 , Screen.height-(Screen.height/bars[0].y) , (Screen.width/bars[0].z)-0.1f , Screen.height/bars[0].w) , backt , GUIStyle.none)) {
                 mainMenu = true;
                 boolCredits = false;

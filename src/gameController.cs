@@ -315,14 +315,14 @@ public class gameController : MonoBehaviour
 
 			if (GUI.Button (new Rect((Screen.width/5.8f) , (Screen.height/1.8f ),(Screen.width/4) ,(Screen.width/4)), facebookImage,GUIStyle.none))
 			{
-				double balls = (0f + (ballScript.ballCountRound+(6*(anotherRounter ))));
+				int balls = ballScript.ballCountRound+(6*anotherRounter);
 				
 				FacebookAndroid.showPostMessageDialogWithOptions("https://play.google.com/store/apps/details?id=com.example.stumpit","Play Stump IT with me ","http://media.example/stumpit.png",
 				                                                 " stumped "+ stumpItString[3]+" Wickets in just "+balls+" balls ,  Can you do it too? Take the challenge Now ! ");
 			}
 			if (GUI.Button (new Rect((Screen.width/1.7f) , (Screen.height/1.8f),(Screen.width/4) ,(Screen.width/4)), twitterImage,GUIStyle.none))
 			{
-				double balls = (0f + (ballScript.ballCountRound+(6*(anotherRounter ))));
+				int balls = ballScript.ballCountRound+(6*anotherRounter);
 				string shareLastMessage = "Play Stump IT with me  , stumped  "+stumpItString[3]+" wickets in just  "+balls+" balls , " +
 					" Can you do it too? Take the challenge Now !" +
 						" https://play.google.com/store/apps/details?id=com.example.stumpit ";

@@ -177,9 +177,7 @@ public class player : MonoBehaviour {
 	
 	void pcClick()
 	{
-		Vector3 iii = Input.mousePosition;
-		
-		if (pauseButton.HitTest (iii) && pauseScript.yes)
+		if (pauseButton.HitTest (Input.mousePosition) && pauseScript.yes)
 		{
 			pauseScript.yes = false;
 			Instantiate(pausePrefab);

@@ -11,8 +11,8 @@ public class whatIsrandom:MonoBehaviour {
         if(this.animation.isPlaying)
             foreach(AnimationState anim in this.animation) {
                 if(this.animation.IsPlaying(anim.name)) {
-                    DebugStreamer.message = string.Empty + this.gameObject.name + "CURRENT ANIMATION NAME IS " + anim.name;
-                    Debug.Log(string.Empty + this.gameObject.name + "CURRENT ANIMATION NAME IS " + anim.name);
+                    DebugStreamer.message = this.gameObject.name + "CURRENT ANIMATION NAME IS " + anim.name;
+                    Debug.Log(this.gameObject.name + "CURRENT ANIMATION NAME IS " + anim.name);
                 }
             }
     }
