@@ -32,7 +32,6 @@ public class DataScorllobjectCreator : MonoBehaviour
 	{
 		
 		Time.timeScale = 1;
-		bars[1] = new Vector4(3.02f,10.33f,2.72f,6.857f);
 		bars [1] = new Vector4 (3.02f, 10.33f, 2.72f, 6.857f);
 		bars [0] = new Vector4 (0, 10.33f, 2.72f, 6.857f);
 		bars [2] = new Vector4 (1.55f  , 10.33f, 2.72f, 7.34f);
@@ -364,15 +363,13 @@ public class DataScorllobjectCreator : MonoBehaviour
 		}
 		else if(hit.collider.name.Contains("back"))
 		{
-			this.Invoke(
-				("backf"),0.2f);
+			this.Invoke("backf",0.2f);
 			audio.Play();
 		}
 		
 		else if(hit.collider.name.Contains("exit"))
 		{
-			this.Invoke(
-				("exitf"),0.2f);
+			this.Invoke("exitf",0.2f);
 			audio.Play();
 		}
 	}
@@ -393,14 +390,12 @@ void OnGUI2()
 		}
 		
 		if (GUI.Button (new Rect(Screen.width/bars [2].x ,Screen.height-(Screen.height/bars[2].y), Screen.width/ bars[2].z   , Screen.height/bars[2].w ),Image1,GUIStyle.none)) {
-			this.Invoke(
-				("exitf"),0.2f);
+			this.Invoke("exitf",0.2f);
 			audio.Play();
 		}
 		
 		if (GUI.Button (new Rect(0,Screen.height-(Screen.height/bars[0].y), Screen.width/ bars[0].z   , Screen.height/bars[0].w ),Image0,GUIStyle.none)) {
-			this.Invoke(
-				("backf"),0.2f);
+			this.Invoke("backf",0.2f);
 			audio.Play();
 		}
 	}

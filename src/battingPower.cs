@@ -41,9 +41,6 @@ public class battingPower:MonoBehaviour {
         stumpItString = PlayerPrefs.GetString("stumpitString").Split(',');
         manyTimes = Mathf.RoundToInt(int.Parse(stumpItString[2])/6);
         manyTimes *= 2;
-        setPower = false;
-        powerRate = 0;
-        delayCount = 0;
         foreach(AnimationState anim in ballAnimation) {
             anim.speed = 0.125f;
         }

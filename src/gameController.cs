@@ -286,11 +286,9 @@ public class gameController : MonoBehaviour
 			bars[2] =  new Vector4(1.55f,11.69f,2.72f,7.34f);
 				}
 		if (Screen.width > 500) {
-						bars[1] =  new Vector4(3.02f,11.81f,2.72f,6.857f);;
+						bars[1] =  new Vector4(3.02f,11.81f,2.72f,6.857f);
 			bars[0] =  new Vector4(0,11.81f,2.72f,6.857f);
 			bars[2] =  new Vector4(1.55f,11.81f,2.72f,7.34f);
-				}
-		if (Screen.width > 700) {
 				}
 	}
 	void OnGUI ()

@@ -24,7 +24,7 @@ public class levelSelection : MonoBehaviour
 			foreach (GameObject obj in texts)
 			{
 				obj.renderer.material.mainTexture = lockedImage;
-				obj.gameObject.name = "locked";
+				obj.name = "locked";
 			}
 		Time.timeScale = 1;
 		bars[1] =  new Vector4 (3.02f,10.33f,2.72f,6.857f);
@@ -36,11 +36,9 @@ public class levelSelection : MonoBehaviour
 			bars[2] =  new Vector4(1.55f,11.69f,2.72f,7.34f);
 				}
 		if (Screen.width > 500) {
-						bars[1] =  new Vector4(3.02f,11.81f,2.72f,6.857f);;
+						bars[1] =  new Vector4(3.02f,11.81f,2.72f,6.857f);
 			bars[0] =  new Vector4(0,11.81f,2.72f,6.857f);
 			bars[2] =  new Vector4(1.55f,11.81f,2.72f,7.34f);
-				}
-		if (Screen.width > 700) {
 				}
 	}
 

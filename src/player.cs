@@ -41,9 +41,6 @@ public class player : MonoBehaviour {
 		animation["batingToAttack"].speed = 0.5f;
 		animation["d1"].speed= 1.5f;
 		pauseScript.yes = true;
-				isAuto = false;
-				isState = false;
-				selectedStrike = string.Empty;
 		InvokeRepeating("UpdateO",0.1f,0.1f);
 	}
 	
