@@ -13,21 +13,21 @@ public class DataScorllobjectCreator : MonoBehaviour
 	public static bool stopMovementUpWards;
 	public static bool stopMovementDownWards;
 	
-	public static int databaseLenght;
+	public static int databaseLength;
 	public Texture Image0;
 	public Texture Image1;
 	public Texture Image2; 
 	public Texture rightEmpty;
-	string selectedlevel3;
+	string selectedLevel;
 	public GUIText debugText;
 	
 	public GameObject scrollObject;
 	public printFirstobjectY stopScript;
-	int newCounter;
+	int slotCount;
 	bool firstOne;
 	public GameObject[] objectContainer;
-	string sortedString1;
-	string sortedString2;
+	string sortedMatches;
+	string wonMatches;
 	 void Start()
 	{
 		
@@ -49,7 +49,7 @@ public class DataScorllobjectCreator : MonoBehaviour
 		lastSlotPosition = new Vector3 (0, -5, 0);
 		ScrollDimensions = new Rect (0,10, Screen.width+58, Screen.height);
 		Debug.Log ("database at start is  "+databaseAsset [PlayerPrefs.GetInt ("NewselectedLevelID")].text);
-		Debug.Log("selected level is "+selectedlevel3);
+		Debug.Log("selected level is "+selectedLevel);
 		stopMovementUpWards =false;
 		stopMovementDownWards =false;
 		movementCounter = 0;
@@ -74,20 +74,20 @@ public class DataScorllobjectCreator : MonoBehaviour
 				
 				if (!storedData.Contains (storedWord [2] + "," + storedWord [3] + "," + storedWord [4])) {
 					
-					sortedString1 += item + "\n";
+					sortedMatches += item + "\n";
 				}
 				
 				else {
 					
-					sortedString2 += item + "\n";
+					wonMatches += item + "\n";
 				}
 			}
 		}
-		sortedString1 += sortedString2;
-		 database = sortedString1.Split ("\n" [0]);
+		sortedMatches += wonMatches;
+		 database = sortedMatches.Split ("\n" [0]);
 		
-		Debug.Log ("sorted string contains"+sortedString1);
-		databaseLenght = (database.Length -1);
+		Debug.Log ("sorted string contains"+sortedMatches);
+		databaseLength = (database.Length -1);
 		
 		
 		storedData =PlayerPrefs.GetString (""+PlayerPrefs.GetInt ("NewselectedLevelID"));
@@ -113,22 +113,22 @@ public class DataScorllobjectCreator : MonoBehaviour
 				Destroy (go);
 			}
 			else {
-				go.transform.Translate (0, -newCounter*1.87f, 0);
+				go.transform.Translate (0, -slotCount*1.87f, 0);
 				objectContainer [i] =go;
-				newCounter ++;
+				slotCount ++;
 				
-				databaseScrollableObject ds2o =go.GetComponent<databaseScrollableObject>();
+				databaseScrollableObject scrollableObject =go.GetComponent<databaseScrollableObject>();
 				
 				if (storedData.Contains (database [i])) {
 					
 					
 					
-					ds2o.isCompletedLevel =true;
+					scrollableObject.isCompletedLevel =true;
 					
 				
 				}
 				
-				ds2o.changeParameters ();
+				scrollableObject.changeParameters ();
 			}
 		}
 		
@@ -142,14 +142,14 @@ public class DataScorllobjectCreator : MonoBehaviour
 				continue;
 			 string[] storedWord =item.name.Split (","[0]);
 			if (storedData.Contains ( storedWord [2] + "," + storedWord [3] + "," + storedWord [4])) {
-				databaseScrollableObject ds2o = item.GetComponent<databaseScrollableObject> ();
-				if( ds2o==null)
+				databaseScrollableObject scrollableObject = item.GetComponent<databaseScrollableObject> ();
+				if( scrollableObject==null)
 				{
 					debugText.text +="\n::ds2o2 is null ";
 				}
-				ds2o.isCompletedLevel = true;			
+				scrollableObject.isCompletedLevel = true;			
 				
-				ds2o.changeParameters ();
+				scrollableObject.changeParameters ();
 			}
 		}
 		
@@ -158,7 +158,7 @@ public class DataScorllobjectCreator : MonoBehaviour
 	void OnDoubleClick()
 	{
 		Debug.Log ("Double Clicked!");
-		toucOrClick (Input.mousePosition);
+		touchOrClick (Input.mousePosition);
 	}
 	private float ttime2;
 	private float doubleClickStart = 0f;
@@ -209,7 +209,7 @@ public class DataScorllobjectCreator : MonoBehaviour
 				
 				Debug.Log ("timeValuse is "+(Time.timeSinceLevelLoad-endedTime)+"tap is "+touch.tapCount+"ismoved is "+isMoved +"v is "+v );
 				if((Time.timeSinceLevelLoad-endedTime <0.2f)&& ( touch.tapCount >0 ) && (v==0) ){
-						toucOrClick (touch.position);
+						touchOrClick (touch.position);
 				}
 			} 
 			else if(touch.phase ==TouchPhase.Stationary)
@@ -340,10 +340,10 @@ public class DataScorllobjectCreator : MonoBehaviour
 		
 		return 0;
 	}
-	void toucOrClick(Vector3 posi)
+	void touchOrClick(Vector3 screenPoint)
 	{
 		
-		Ray ray = camera.ScreenPointToRay(posi);
+		Ray ray = camera.ScreenPointToRay(screenPoint);
 		RaycastHit hit;
 		if (Physics.Raycast(ray, out hit ,100)) {
 			
@@ -376,13 +376,13 @@ public class DataScorllobjectCreator : MonoBehaviour
 	
 	void OnGUI()
 	{
-		OnGUI2 ();
+		drawBars ();
 		if (isTimetoLoad) {
 			GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), loadingImage);
 			Application.LoadLevel ("Stadium_01_Low3-stumpit");
 		}
 	}
-void OnGUI2()
+void drawBars()
 	{
 		
 		if (GUI.Button (new Rect(Screen.width/bars [1].x  ,Screen.height-(Screen.height/bars[1].y), Screen.width/ bars[1].z   , Screen.height/bars[1].w )  ,Image2,GUIStyle.none)) {

@@ -40,7 +40,7 @@ public 	SkinnedMeshRenderer skinRender2;
 	
 	bool iscatch;
 	GameObject ball;
-	Animation a;
+	Animation ballAnimation;
 	void Update()
 	{
 		
@@ -153,9 +153,9 @@ public 	SkinnedMeshRenderer skinRender2;
 	
 	private void nextBallstarts()
 	{
-		a.transform.parent = null;
+		ballAnimation.transform.parent = null;
 		animation.CrossFade ("idle", 0.2f);
-		a.transform.position = new Vector3(50f,50f,50f);
+		ballAnimation.transform.position = new Vector3(50f,50f,50f);
 		iscatch = false;
 		ball.collider.isTrigger =false;
 		timeUpMat.SetFloat("_Cutoff",0.02f);
@@ -175,11 +175,11 @@ public 	SkinnedMeshRenderer skinRender2;
 			animation.CrossFade ("catch", 0.2f);
 			ball =c.collider.gameObject;
 			
-			  a = ball.GetComponent<Animation>();
+			  ballAnimation = ball.GetComponent<Animation>();
 			
-			a.Stop();
-			a.transform.position = rightGlove.position;
-			a.transform.parent =transform;
+			ballAnimation.Stop();
+			ballAnimation.transform.position = rightGlove.position;
+			ballAnimation.transform.parent =transform;
 			ball.rigidbody.constraints =RigidbodyConstraints.FreezeAll;
 			iscatch = true;
 		 
@@ -202,7 +202,7 @@ public 	SkinnedMeshRenderer skinRender2;
 			moveTowards =new Vector3(Random.Range(0.41f,0.6f),moveTowards.y,moveTowards.z);	
 		moveIT =true;
 		iscatch = false;
-			a.transform.parent = null;
+			ballAnimation.transform.parent = null;
 		animation.CrossFade ("idle", 0.2f);
 			ball.collider.isTrigger =false;
 	}

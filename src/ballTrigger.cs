@@ -19,7 +19,7 @@ public class ballTrigger:MonoBehaviour {
 
         }
     }
-    void OnTriggerEnter(Collider ta) {
+    void OnTriggerEnter(Collider other) {
         controlItOnce();
     }
 }

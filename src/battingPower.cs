@@ -20,7 +20,7 @@ public class battingPower:MonoBehaviour {
     public Vector3[] leftVector;
     public Vector3[] rightVector;
     private string[] stumpItString;
-    private int manyTimes;
+    private int maxHitBalls;
     private Vector3 v = new Vector3(1.227513f,2.143322f,0);
     private Vector3 triggerStart;
     public TrailRenderer trailRender;
@@ -39,8 +39,8 @@ public class battingPower:MonoBehaviour {
         ballPathName = string.Empty;
         isHitTypeBall = false;
         stumpItString = PlayerPrefs.GetString("stumpitString").Split(',');
-        manyTimes = Mathf.RoundToInt(int.Parse(stumpItString[2])/6);
-        manyTimes *= 2;
+        maxHitBalls = Mathf.RoundToInt(int.Parse(stumpItString[2])/6);
+        maxHitBalls *= 2;
         foreach(AnimationState anim in ballAnimation) {
             anim.speed = 0.125f;
         }
@@ -67,13 +67,13 @@ public class battingPower:MonoBehaviour {
         }
     }
     public GameObject[] typeIndication;
-    GameObject a;
+    GameObject typeIndicator;
     void mobileTouch() {
         foreach(Touch touch in Input.touches) {
             if(touch.phase == TouchPhase.Began) {
-                Vector3 vll = new Vector3(touch.position.x , touch.position.y , 0);
-                Ray rayl = uicam.ScreenPointToRay(vll);
-                if(Physics.Raycast(rayl)) {
+                Vector3 touchPoint = new Vector3(touch.position.x , touch.position.y , 0);
+                Ray touchRay = uicam.ScreenPointToRay(touchPoint);
+                if(Physics.Raycast(touchRay)) {
                     if(!setPower) {
                         shootBall();
 
@@ -100,27 +100,27 @@ public class battingPower:MonoBehaviour {
             ballPathName = "Ball_Right";
         }
         batColider.isTrigger = true;
-        DebugStreamer.message = "shoot ball is called"+balltype+"  manytimes is "+manyTimes+":"+hitCount+" ishitypeball is "+isHitTypeBall;
+        DebugStreamer.message = "shoot ball is called"+balltype+"  manytimes is "+maxHitBalls+":"+hitCount+" ishitypeball is "+isHitTypeBall;
         if(ballAnimation.isPlaying) {
             return;
         }
 
         if(bowler.OverType.Contains("spin")) {
             balltype = UnityEngine.Random.Range(4,7);
-            a = Instantiate(typeIndication[0]) as GameObject;
+            typeIndicator = Instantiate(typeIndication[0]) as GameObject;
 
         }
         else if(bowler.OverType.Contains("medium")) {
 
             balltype = UnityEngine.Random.Range(2,4);
-            a = Instantiate(typeIndication[1]) as GameObject;
+            typeIndicator = Instantiate(typeIndication[1]) as GameObject;
             if(UnityEngine.Random.Range(1,4) < 2) {
                 isHitTypeBall = true;
             }
             else {
                 isHitTypeBall = false;
             }
-            if(isHitTypeBall && hitCount<manyTimes) {
+            if(isHitTypeBall && hitCount<maxHitBalls) {
                 batColider.isTrigger = false;
                 hitCount++;
                 balltype = 2;
@@ -141,10 +141,10 @@ public class battingPower:MonoBehaviour {
         else if(bowler.OverType.Contains("fast")) {
 
             balltype = 1;
-            a = Instantiate(typeIndication[2]) as GameObject;
+            typeIndicator = Instantiate(typeIndication[2]) as GameObject;
 
         }
-        Destroy(a , 2);
+        Destroy(typeIndicator , 2);
         if(balltype == 5) {
             balltype = 6;
         }
@@ -177,9 +177,9 @@ public class battingPower:MonoBehaviour {
         BallScript.ballState = 1;
         player.isAuto = false;
         player.isState = false;
-        BallScript s = ballAnimation.GetComponent<BallScript>();
-        s.resetPosition();
-        s.gameObject.collider.isTrigger = false;
+        BallScript ballScript = ballAnimation.GetComponent<BallScript>();
+        ballScript.resetPosition();
+        ballScript.gameObject.collider.isTrigger = false;
         if(!ballAnimation.isPlaying) {
             ballAnimation.Play(ballPathName);
         }

@@ -11,7 +11,7 @@ public class bowler : MonoBehaviour
 	public battingPower ballthrow = null;
 	private float ballNewTime = 0;
 	 float ballTime = 0;
-	 float ballTime3 = 0;
+	 float lastThrowTime = 0;
 	int idleStates;
 
 	public string[] animationNames;
@@ -104,7 +104,7 @@ public class bowler : MonoBehaviour
 	
 		public void  throwBall(string bowlingStyle)
 	{
-		if ((Time.timeSinceLevelLoad - ballTime3) > 1f) {
+		if ((Time.timeSinceLevelLoad - lastThrowTime) > 1f) {
 		
 			idleStates = -33;
 if (bowlingStates == 0) {
@@ -118,7 +118,7 @@ if (bowlingStates == 0) {
 				
 				animation.CrossFade ("bowling" + bowlingStyle + "EndIdle", 0.2f);
 			}
-			ballTime3 = Time.timeSinceLevelLoad;
+			lastThrowTime = Time.timeSinceLevelLoad;
 		}
 	}
 	

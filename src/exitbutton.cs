@@ -56,7 +56,7 @@ public class exitbutton:MonoBehaviour {
     /// <summary>
     /// temporary variable for creditsImage backup and reuse eg: originalAuthor and reset again
     /// </summary>
-    private Texture temp;
+    private Texture originalCreditsImage;
     /// <summary>
     /// bool variable which decides whether to show or hide the menu screen 
     /// </summary>
@@ -89,7 +89,7 @@ AdvertisementHandler.EnableAds();
 AdvertisementHandler.ShowAds();
 AdvertisementHandler.HideAds(); 
         }
-        temp = creditsImage;
+        originalCreditsImage = creditsImage;
         bars[1] = new Vector4(3.02f,10.33f,2.72f,7.34f);
         bars[0] = new Vector4(0,10.33f,2.72f,7.34f);
         bars[2] = new Vector4(1.55f,10.33f,2.72f,7.34f);
@@ -126,7 +126,7 @@ AdvertisementHandler.HideAds();
         }
         else {
             tapsCount = 0;
-            creditsImage = temp;
+            creditsImage = originalCreditsImage;
         }
     }
     void displayCredits() {
@@ -144,7 +144,7 @@ AdvertisementHandler.HideAds();
     }
     void OnGUI() {
         if(mainMenu) {
-            mainM();
+            drawMainMenu();
         }
         else if(displayHowToPlay) {
             GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height) , helpTextImage);
@@ -165,7 +165,7 @@ AdvertisementHandler.HideAds();
         Application.LoadLevel("levelSelection");
     }
 
-    void mainM() {
+    void drawMainMenu() {
         if(GUI.Button(new Rect(Screen.width/(bars[1].x) , Screen.height-(Screen.height/(bars[1].y)) , Screen.width/bars[1].z , Screen.height/bars[1].w) , rateButton , GUIStyle.none)) {
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.norverel.stumpitFree");
 

@@ -107,7 +107,7 @@ public class gameController : MonoBehaviour
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Invoke ("newInvokeAndroidAndIOS",1);
 		Invoke ("newInvokeAndroidAndIOS",2);
-		start2 ();
+		setBarSizes ();
 		stumpItString = PlayerPrefs.GetString("stumpitString").Split (',');
 		DebugStreamer.message = "selected string is :" + PlayerPrefs.GetString("stumpitString");
 		changePlayerTextures (stumpItString[0],skinRender);
@@ -275,7 +275,7 @@ public class gameController : MonoBehaviour
 		
 	}
 
-	void start2() 
+	void setBarSizes() 
 	{
 		bars[1] =  new Vector4(3.02f,10.33f,2.72f,6.857f);
 		bars[0] =  new Vector4(0f,10.33f,2.72f,6.857f);
@@ -382,11 +382,11 @@ public class gameController : MonoBehaviour
 		if (!justOnceSave)
 		{
 			cameraUI.position = new Vector3 (222,222,222);
-			string a = PlayerPrefs.GetString(""+PlayerPrefs.GetInt("NewselectedLevelID"));
-			string[] gs = PlayerPrefs.GetString ("stumpitString").Split(","[0]);
-			if (!a.Contains(""+gs[2]+","+gs[3]+","+gs[4]))
+			string storedData = PlayerPrefs.GetString(""+PlayerPrefs.GetInt("NewselectedLevelID"));
+			string[] matchWords = PlayerPrefs.GetString ("stumpitString").Split(","[0]);
+			if (!storedData.Contains(""+matchWords[2]+","+matchWords[3]+","+matchWords[4]))
 			{
-				PlayerPrefs.SetString(""+PlayerPrefs.GetInt("NewselectedLevelID"),""+gs[2]+","+gs[3]+","+gs[4]+"\n"+a);	
+				PlayerPrefs.SetString(""+PlayerPrefs.GetInt("NewselectedLevelID"),""+matchWords[2]+","+matchWords[3]+","+matchWords[4]+"\n"+storedData);	
 			}
 			justOnceSave = true;
 			winSound.Play();
@@ -437,7 +437,7 @@ public class gameController : MonoBehaviour
 			{
 				if (!justOnceSave)
 				{
-					String keyName = PlayerPrefs.GetString("selectedLevel2");
+					string keyName = PlayerPrefs.GetString("selectedLevel2");
 					string matchName = PlayerPrefs.GetString("selectedMatch2");
 					string previous = PlayerPrefs.GetString(keyName+mode);
 					if (!previous.Contains(""+matchName))

@@ -7,12 +7,12 @@ public class glovesChangeTexture : MonoBehaviour {
 
 	void Start () {
 		string[] stumpitString = PlayerPrefs.GetString ("stumpitString").Split(',');
-		changeCountryText(stumpitString[1]);
+		changeGlovesTexture(stumpitString[1]);
 		Destroy (this, 1);
 
 	}
 	
-	void changeCountryText(string countryName) {
+	void changeGlovesTexture(string countryName) {
 		if (countryName.Contains ("India")) {
 						
 				mat.mainTexture = texs[2];

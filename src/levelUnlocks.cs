@@ -7,7 +7,7 @@ public class levelUnlocks : MonoBehaviour
 	public string targetLevelName = string.Empty;
 	public int unlockValue = 23;
 	public Texture changeTexture;
-	private Texture originaLTexture;
+	private Texture originalTexture;
 	public string[] array;
 	public iTweenEvent eventScript;
 	private float height = Random.Range (0,10)*30;
@@ -15,19 +15,19 @@ public class levelUnlocks : MonoBehaviour
 	{
 		orginalName = gameObject.name;
 		changedName = "locked";
-		originaLTexture = renderer.material.mainTexture;
+		originalTexture = renderer.material.mainTexture;
 		renderer.material.mainTexture = changeTexture;
 		gameObject.name = changedName;
-		string targetScreenName = PlayerPrefs.GetString(targetLevelName);
-		if (targetScreenName != null)
+		string storedData = PlayerPrefs.GetString(targetLevelName);
+		if (storedData != null)
 		{
-			array = targetScreenName.Split('\n');
+			array = storedData.Split('\n');
 			Debug.Log ("lenght us "+array.Length+"name is "+gameObject.name);
 			if (array.Length > unlockValue)
 				
 			{
 				gameObject.name = orginalName;
-				renderer.material.mainTexture = originaLTexture;
+				renderer.material.mainTexture = originalTexture;
 			}
 		}
 		height = 2;

@@ -12,7 +12,7 @@ public class printFirstobjectY:MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        if(this.transform.position.y > DataScorllobjectCreator.databaseLenght*1.79f) {
+        if(this.transform.position.y > DataScorllobjectCreator.databaseLength*1.79f) {
             DataScorllobjectCreator.stopMovementUpWards = true;
         }
         else {
