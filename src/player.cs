@@ -102,8 +102,6 @@ public class player : MonoBehaviour {
 		if(playerAnimationState < 4 && !animation.IsPlaying("ToAttackIdle2" ) && !animation.IsPlaying("noRun")&&!animation.IsPlaying("out") && !animation.IsPlaying("idle1"))
 			animation.CrossFade("lazyTobat",0.2f);
 		
-		int coun = Random.Range(1,7);
-		if(coun==6) coun =6;
 		if(battingPower.ballPathName.Contains("Left"))
 		{
 			playerAnimationState = 5; 
