@@ -90,9 +90,6 @@ public class DataScorllobjectCreator : MonoBehaviour
 		databaseLength = (database.Length -1);
 		
 		
-		storedData =PlayerPrefs.GetString (""+PlayerPrefs.GetInt ("NewselectedLevelID"));
-		
-		
 		for (int i =0; i<= (database.Length -1 ); i++) {
 			
 			GameObject go =Instantiate (scrollObject) as GameObject;
